@@ -9,6 +9,7 @@ namespace iTunesLib {
     /// Interface _IiTunesEvents_Event
     /// </summary>
     [TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComEventInterface(typeof(_IiTunesEvents), typeof(_IiTunesEvents_EventProvider))]
     public interface _IiTunesEvents_Event {
         /// <summary>
         /// Each add call registers one more sink with the player, so adding the same handler twice

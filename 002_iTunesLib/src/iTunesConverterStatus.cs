@@ -9,6 +9,7 @@ namespace iTunesLib {
     /// Interface _IITConvertOperationStatusEvents_Event
     /// </summary>
     [TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComEventInterface(typeof(_IITConvertOperationStatusEvents), typeof(_IITConvertOperationStatusEvents_EventProvider))]
     public interface _IITConvertOperationStatusEvents_Event {
         /// <summary>
         /// Each add registers a separate sink, so adding a handler twice makes it run twice per
