@@ -1,7 +1,6 @@
 #pragma warning disable 0465
 using System;
 using System.Runtime.InteropServices;
-using System.Runtime.InteropServices.ComTypes;
 using System.Threading;
 
 namespace iTunesLib {
