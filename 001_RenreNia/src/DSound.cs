@@ -131,10 +131,10 @@ namespace RenreNia
         }
 
         /// <summary>
-        /// Derives the layout from the speaker position bitmask when the stored config is DirectOut
-        /// or Stereo; any other stored config is returned as is. The derived value is cached in
-        /// m_speakerConfig, so a derived Mono, Quad or larger layout is never recalculated on later
-        /// reads.
+        /// Derives the layout from the speaker position bitmask when the stored config is DirectOut,
+        /// Stereo or HeadPhone; any other stored config is returned as is. The derived value is
+        /// cached in m_speakerConfig, so a derived Mono, Quad or larger layout is never recalculated
+        /// on later reads.
         /// </summary>
         public SpeakerConfig Speakers
         {
