@@ -280,10 +280,10 @@ namespace RenreNia
         public static Process LaunchSoundControlPanelApplet()
         {
             Process p = null;
-            string AWAS_File = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.System), "mmsys.cpl");
-            if (System.IO.File.Exists(AWAS_File))
+            string appletFile = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.System), "mmsys.cpl");
+            if (System.IO.File.Exists(appletFile))
             {
-                p = Process.Start(AWAS_File);
+                p = Process.Start(appletFile);
             }
             return p;
         }
@@ -292,33 +292,30 @@ namespace RenreNia
         {
             // Network order puts the most significant byte first, so the last eight hex digits of
             // the Guid read as the sequence in hex; sequence 26 gives "0000001A".
-            int n = IPAddress.HostToNetworkOrder((int)sequence);
+            int networkSequence = IPAddress.HostToNetworkOrder(sequence);
 
             DeviceInfo device = new DeviceInfo();
-            StringBuilder tretVal = new StringBuilder();
+            StringBuilder guidText = new StringBuilder();
             // The prefix, the "01" or "00" flag and "-0000" complete the fourth group and start
             // the fifth, so with the eight digits below the string parses as a valid Guid. The
             // prefix must match the one tested by IsPipeDevice and SaveToRegistry.
-            tretVal.Append("4175746F-6E6F-6D69-63");
-            tretVal.Append(toFile ? "01" : "00");
-            tretVal.Append("-0000");
-            byte[] addr = BitConverter.GetBytes(n);
+            guidText.Append("4175746F-6E6F-6D69-63");
+            guidText.Append(toFile ? "01" : "00");
+            guidText.Append("-0000");
+            byte[] sequenceBytes = BitConverter.GetBytes(networkSequence);
             int x = 0;
             do{
-                tretVal.AppendFormat("{0:X2}", addr.GetValue(x));
+                guidText.AppendFormat("{0:X2}", sequenceBytes[x]);
                 x++;
-            } while(x < 4);   
+            } while(x < sequenceBytes.Length);   
      
-            StringBuilder desc = new StringBuilder();
-            desc.AppendFormat("Galravio Streamer {0}", sequence);
-            Guid g = new Guid(tretVal.ToString());
             // Id must be set before FormFactor: the Id setter resets the form factor to
             // UnknownFormFactor and rereads the registry, which would overwrite an earlier
             // assignment.
-            device.Id = g;
+            device.Id = new Guid(guidText.ToString());
             // Wave ids for these devices are offset by 100 from the sequence.
             device.WaveId = sequence + 100;
-            device.Name = desc.ToString();
+            device.Name = string.Format("Galravio Streamer {0}", sequence);
             device.Module = string.Empty;
             device.Interface = string.Empty;
             device.IsDefault = false;
