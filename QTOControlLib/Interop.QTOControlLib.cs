@@ -149,11 +149,11 @@ namespace QTOControlLib
             global::System.Runtime.InteropServices.ComTypes.IConnectionPoint pCPT = null;
             // Interface id of the event set this provider listens to. It is passed to
             // FindConnectionPoint and must match the source interface the control exposes.
-            global::System.Guid CLSID_IQTControlEvents = new global::System.Guid(new byte[] { 149, 20, 78, 97, 20, 16, 248, 68, 179, 80, 83, 68, 192, 119, 12, 30 });
+            global::System.Guid IID_IQTControlEvents = new global::System.Guid(new byte[] { 149, 20, 78, 97, 20, 16, 248, 68, 179, 80, 83, 68, 192, 119, 12, 30 });
             // If the container has no such connection point, pCPT stays null. The following Advise
             // would then throw inside the lock, and the finally still releases it.
-            m_ConnectionPointContainer.FindConnectionPoint(ref CLSID_IQTControlEvents, out pCPT);
-            m_ConnectionPoint = (global::System.Runtime.InteropServices.ComTypes.IConnectionPoint)pCPT;
+            m_ConnectionPointContainer.FindConnectionPoint(ref IID_IQTControlEvents, out pCPT);
+            m_ConnectionPoint = pCPT;
             m_aEventSinkHelpers = new global::System.Collections.ArrayList();
         }
 

@@ -62,9 +62,9 @@ namespace QTOLibrary
             global::System.Runtime.InteropServices.ComTypes.IConnectionPoint pCPT = null;
             // Id of the object event interface that is looked up on the container. It must match
             // the component's outgoing interface.
-            global::System.Guid CLSID_IQTObjectEvents = new global::System.Guid(new byte[] { 146, 198, 107, 112, 19, 182, 110, 75, 151, 231, 44, 33, 4, 193, 208, 110 });
-            m_ConnectionPointContainer.FindConnectionPoint(ref CLSID_IQTObjectEvents, out pCPT);
-            m_ConnectionPoint = (global::System.Runtime.InteropServices.ComTypes.IConnectionPoint)pCPT;
+            global::System.Guid IID_IQTObjectEvents = new global::System.Guid(new byte[] { 146, 198, 107, 112, 19, 182, 110, 75, 151, 231, 44, 33, 4, 193, 208, 110 });
+            m_ConnectionPointContainer.FindConnectionPoint(ref IID_IQTObjectEvents, out pCPT);
+            m_ConnectionPoint = pCPT;
             m_aEventSinkHelpers = new global::System.Collections.ArrayList();
         }
 
